@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class Lthigh1 : MonoBehaviour {
+    public HingeJoint2D hinge;
+    private JointMotor2D motorRef;
+    public float speed;
+    public Head1 brain;
+
+
+    // Use this for initialization
+    void Start() {
+        hinge = GetComponent<HingeJoint2D>();
+        motorRef = hinge.motor;
+    }
+
+    // Update is called once per frame
+    void Update() {
+        if (Input.GetKeyDown(KeyCode.Alpha5))
+        {
+            print("5");
+            motorRef.motorSpeed = speed;
+        }
+        if (Input.GetKeyUp(KeyCode.Alpha5))
+        {
+            print("!5");
+            motorRef.motorSpeed = 0;
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha6))
+        {
+            print("6");
+            motorRef.motorSpeed = -speed;
+        }
+        if (Input.GetKeyUp(KeyCode.Alpha6))
+        {
+            print("!6");
+            motorRef.motorSpeed = 0;
+        }
+        hinge.motor = motorRef;
+        speed = brain.speed;
+
+
+    }
+    public void StartClockwise() {
+        motorRef.motorSpeed = speed;
+    }
+    public void StopRot() {
+        motorRef.motorSpeed = 0;
+    }
+    public void StartCounterClockwise() {
+        motorRef.motorSpeed = -speed;
+    }
+}
