@@ -127,6 +127,10 @@ public class GameTests {
         Assert.Equal(new[] { "0", "0" }, screens.GetRange(0, 2).ConvertAll(screen => Shown(screen, "Rarm")));
         Assert.Equal("60", Shown(screens[2], "speed"));
 
+        screens = Run("+LeftShift +D", "-D -LeftShift", "+LeftShift", "-LeftShift", "+D", "-D", "+UpArrow");
+        Assert.Equal(new[] { "green", "grey" }, screens.GetRange(4, 2).ConvertAll(screen => Shown(screen, "D")));
+        Assert.Equal("60", Shown(screens[6], "speed"));
+
         Run("+LeftShift +S", "-S -LeftShift", "+Alpha5", "-Alpha5", "Head.Cleanup", "+Alpha6", "-Alpha6", "+LeftShift", "");
         Assert.Equal("p", Statics.S);
     }

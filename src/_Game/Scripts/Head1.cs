@@ -429,7 +429,7 @@ public class Head1 : MonoBehaviour {
     public string Read(string input)
     {
         done = false;
-        if (input.Equals("p")) {
+        if (input.Equals("p") || input.Length == 0) {
             done = true;
             return input;
         }
