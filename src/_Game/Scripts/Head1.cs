@@ -433,9 +433,9 @@ public class Head1 : MonoBehaviour {
             done = true;
             return input;
         }
-        string temp = input.Substring(0, 1);
-        print(temp);
-        switch (temp)
+        string move = input.Substring(0, 1);
+        print(move);
+        switch (move)
         {
 
             case "1":
@@ -577,8 +577,8 @@ public class Head1 : MonoBehaviour {
     }
     private IEnumerator PlayFeed(string input) {
         while (input.Length > 0) {
-            string temp = input.Substring(0, 1);
-            switch (temp) {
+            string move = input.Substring(0, 1);
+            switch (move) {
 
                 case "1":
                 {
